@@ -1,4 +1,5 @@
 using PCB;
+using ActiveRouter;
 using System;
 using System.Globalization;
 using System.Linq;

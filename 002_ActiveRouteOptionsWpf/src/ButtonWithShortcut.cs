@@ -1,0 +1,11 @@
+using System.Windows.Controls;
+
+namespace ActiveRouteOptions.Wpf
+{
+    /// <summary>
+    /// The panel's command button.
+    /// </summary>
+    public class ButtonWithShortcut : Button
+    {
+    }
+}
