@@ -141,7 +141,7 @@ namespace ActiveRouteOptions.Wpf
             }
 
             // we're less that the first step
-            if (indexDown <= 0)
+            if (indexDown < 0)
             {
                 // Positions below the first tick snap to 0 in reset mode, otherwise to the first
                 // tick value.
