@@ -75,25 +75,25 @@ namespace ActiveRouteOptions.Wpf
 
         private void DataGridControl_Layers_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            var hi = tvRouteLayers.CalcHitInfo(e.OriginalSource as DependencyObject);
+            var hitInfo = tvRouteLayers.CalcHitInfo(e.OriginalSource as DependencyObject);
 
             // Only a click on the header of the first visible column toggles every row. Clicks
             // elsewhere pass through.
-            if (hi != null && hi.InColumnHeader && hi.Column.VisibleIndex == 0)
+            if (hitInfo != null && hitInfo.InColumnHeader && hitInfo.Column.VisibleIndex == 0)
             {
                 viewModel.TvcRouteLayersSelectAll = !viewModel.TvcRouteLayersSelectAll;
 
                 // Rows change only when the source is a BindingList<RouteLayerModel>. The flag
                 // toggles either way.
-                var currleayers = DataGridControl_Layers.ItemsSource as BindingList<RouteLayerModel>;
+                var currentLayers = DataGridControl_Layers.ItemsSource as BindingList<RouteLayerModel>;
 
-                if (currleayers != null)
+                if (currentLayers != null)
                 {
-                    foreach (var ll in currleayers)
+                    foreach (var layer in currentLayers)
                     {
                         // Every row takes the new flag, overwriting rows that were ticked one by
                         // one.
-                        ll.IsRoute = viewModel.TvcRouteLayersSelectAll;
+                        layer.IsRoute = viewModel.TvcRouteLayersSelectAll;
                     }
                 }
             }
@@ -101,20 +101,20 @@ namespace ActiveRouteOptions.Wpf
 
         private void DataGridControl_PinSwap_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            var hi = tvPinSwap.CalcHitInfo(e.OriginalSource as DependencyObject);
+            var hitInfo = tvPinSwap.CalcHitInfo(e.OriginalSource as DependencyObject);
 
-            if (hi != null && hi.InColumnHeader && hi.Column.VisibleIndex == 0)
+            if (hitInfo != null && hitInfo.InColumnHeader && hitInfo.Column.VisibleIndex == 0)
             {
                 // Same toggle rule as the layers grid, applied to pin swaps.
                 viewModel.TvcPinSwapSelectAll = !viewModel.TvcPinSwapSelectAll;
 
-                var currleayers = DataGridControl_PinSwap.ItemsSource as BindingList<PinSwapModel>;
+                var currentPinSwaps = DataGridControl_PinSwap.ItemsSource as BindingList<PinSwapModel>;
 
-                if (currleayers != null)
+                if (currentPinSwaps != null)
                 {
-                    foreach (var ll in currleayers)
+                    foreach (var pinSwap in currentPinSwaps)
                     {
-                        ll.IsSelected = viewModel.TvcPinSwapSelectAll;
+                        pinSwap.IsSelected = viewModel.TvcPinSwapSelectAll;
                     }
                 }
             }

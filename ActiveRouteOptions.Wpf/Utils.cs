@@ -116,20 +116,20 @@ namespace ActiveRouteOptions.Wpf
         public object ConvertBack(object value, Type targetType, object parameter,
             System.Globalization.CultureInfo culture)
         {
-            if (!ReadParameters(value, parameter, out var dblValue, out var ticks, out var useReset))
+            if (!ReadParameters(value, parameter, out var decValue, out var ticks, out var useReset))
             {
                 return 0;
             }
 
-            if (useReset && dblValue == 0)
+            if (useReset && decValue == 0)
             {
                 return 0;
             }
 
             // Slider positions are spaced Base apart, so tick i sits at position i * Base. For
             // example, 17 rounds to 20 and 10, giving tick indices 2 and 1.
-            var roundedUp = (int)Math.Ceiling(dblValue / Base) * Base;
-            var roundedDown = (int)Math.Floor(dblValue / Base) * Base;
+            var roundedUp = (int)Math.Ceiling(decValue / Base) * Base;
+            var roundedDown = (int)Math.Floor(decValue / Base) * Base;
 
             var indexUp = roundedUp / Base;
             var indexDown = roundedDown / Base;
@@ -161,7 +161,7 @@ namespace ActiveRouteOptions.Wpf
             // past roundedDown. Because roundedUp differs from roundedDown here, the divisor is
             // always Base.
             return System.Convert.ToDecimal(lowerTransformed +
-                                            (higherTransformed - lowerTransformed) * (dblValue - roundedDown) /
+                                            (higherTransformed - lowerTransformed) * (decValue - roundedDown) /
                                             (roundedUp - roundedDown));
         }
     }
