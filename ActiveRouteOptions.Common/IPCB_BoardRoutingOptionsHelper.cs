@@ -225,8 +225,8 @@ namespace ActiveRouteOptions.Common
             // Min and Max are taken over the declared members only, so a stored integer that falls
             // between two members but is not itself declared still passes the range check and is
             // returned as an undeclared enum value.
-            EnumCornerStyle minValue = Enumerable.Cast<EnumCornerStyle>(Enum.GetValues(typeof(EnumCornerStyle))).Min();
-            EnumCornerStyle maxValue = Enumerable.Cast<EnumCornerStyle>(Enum.GetValues(typeof(EnumCornerStyle))).Max();
+            EnumCornerStyle minValue = Enum.GetValues(typeof(EnumCornerStyle)).Cast<EnumCornerStyle>().Min();
+            EnumCornerStyle maxValue = Enum.GetValues(typeof(EnumCornerStyle)).Cast<EnumCornerStyle>().Max();
             // Any stored number outside the declared range, including a negative one, yields the
             // caller's default rather than an undefined corner style.
             if (result < minValue || result > maxValue)
@@ -240,8 +240,7 @@ namespace ActiveRouteOptions.Common
         {
             // Invariant culture keeps the stored text in the same form that the invariant parse in
             // GetIntValue expects, so a round trip does not depend on the user's locale.
-            string str = value.ToString(CultureInfo.InvariantCulture);
-            options.SetState_Value(key, str);
+            options.SetState_Value(key, value.ToString(CultureInfo.InvariantCulture));
         }
 
         private static void SetLongValue(this IPCB_BoardRoutingOptions options, string key, long value)
@@ -249,8 +248,7 @@ namespace ActiveRouteOptions.Common
             // This must stay paired with the invariant long.TryParse in GetLongValue; otherwise a
             // culture-specific sign or digit form could be stored and later read back as the
             // default.
-            string str = value.ToString(CultureInfo.InvariantCulture);
-            options.SetState_Value(key, str);
+            options.SetState_Value(key, value.ToString(CultureInfo.InvariantCulture));
         }
 
         private static void SetEnumCornerStyleValue(this IPCB_BoardRoutingOptions options, string key, EnumCornerStyle value)

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Markup;
-using ActiveRouteOptions.Wpf;
 using ActiveRouter;
 using Altium.Controls.Wpf.Resources;
 using Color = System.Drawing.Color;
@@ -105,7 +104,7 @@ namespace ActiveRouteOptions.Wpf
                     // Linear interpolation between the two neighbouring ticks, rounded to a whole
                     // slider position. With ticks 1|5|10, a value of 3 lies halfway from 1 to 5,
                     // so it gives 10 * (0 + 0.5) = 5.
-                    return Math.Round(new decimal(Base) * (i + (decValue - a) / (b - a)), 0);
+                    return Math.Round(Base * (i + (decValue - a) / (b - a)), 0);
                 }
             }
 
@@ -134,7 +133,7 @@ namespace ActiveRouteOptions.Wpf
             var indexUp = roundedUp / Base;
             var indexDown = roundedDown / Base;
 
-            // if we have a precise value that's an index we can const. We don't want to interpolate in this case.
+            // if we have a precise value that's an index we can return its tick as is. We don't want to interpolate in this case.
             if (roundedUp == roundedDown)
             {
                 return ticks[indexUp];
@@ -160,9 +159,9 @@ namespace ActiveRouteOptions.Wpf
             // Interpolates between the bracketing ticks in proportion to how far the position lies
             // past roundedDown. Because roundedUp differs from roundedDown here, the divisor is
             // always Base.
-            return System.Convert.ToDecimal(lowerTransformed +
-                                            (higherTransformed - lowerTransformed) * (decValue - roundedDown) /
-                                            (roundedUp - roundedDown));
+            return lowerTransformed +
+                   (higherTransformed - lowerTransformed) * (decValue - roundedDown) /
+                   (roundedUp - roundedDown);
         }
     }
 
